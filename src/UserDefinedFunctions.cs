@@ -28,7 +28,7 @@ public class UserDefinedFunctions
 
             // The central angle in radians is scaled by 2.0001600E7 / pi, so antipodal points
             // (angle pi) give 2.0001600E7.
-            r = 2.0 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((rlat1 - rlat2) / 2.0), 2.0) + Math.Cos(rlat1) * Math.Cos(rlat2) * Math.Pow(Math.Sin((rlon1 - rlon2) / 2.0), 2.0))) * 2.0001600E7 / 3.1415926535897931E0;
+            r = 2.0 * Math.Asin(Math.Sqrt(Math.Pow(Math.Sin((rlat1 - rlat2) / 2.0), 2.0) + Math.Cos(rlat1) * Math.Cos(rlat2) * Math.Pow(Math.Sin((rlon1 - rlon2) / 2.0), 2.0))) * 2.0001600E7 / Math.PI;
         }
         return new SqlDouble(r);
     }
